@@ -5,6 +5,8 @@ namespace Example
     using System.Linq;
     using ADAM5630;
     using ADAM5630_CONV_FB;
+    using ADAM5630IO_FB;
+    using SHM_LIB;
 
     /// <summary>
     /// The start: does the controller task's part for each block.
@@ -14,7 +16,7 @@ namespace Example
         /// <summary>
         /// Creates each block, initialises it, wires its inputs, runs it and prints its outputs.
         /// </summary>
-        public static void Main()
+        public static unsafe void Main()
         {
             var split = new BYTE_TO_BIT8();
             split.__Init();
@@ -28,6 +30,41 @@ namespace Example
             pack.bit_x = new Any(bits);
             Controller.Process(pack);
             Console.WriteLine($"BIT8_TO_BYTE of those bits: 0x{pack.outBYTE:X2} ({pack.outBYTE})");
+
+            var setTime = new AdvSetSysTime();
+            setTime.__Init();
+            setTime.Year = 2027;
+            setTime.Month = 3;
+            setTime.Day = 14;
+            setTime.Hour = 9;
+            setTime.Minute = 26;
+            setTime.Second = 53;
+            setTime.Milliseconds = 500;
+            setTime.Execute = true;
+            Controller.Process(setTime);
+            var getTime = new AdvGetSysTime();
+            getTime.__Init();
+            getTime.Enable = true;
+            Controller.Process(getTime);
+            Console.WriteLine($"AdvSetSysTime 2027-03-14 09:26:53.500: Status {setTime.Status}; AdvGetSysTime: "
+                + $"{getTime.Year:D4}-{getTime.Month:D2}-{getTime.Day:D2} {getTime.Hour:D2}:{getTime.Minute:D2}:{getTime.Second:D2}.{getTime.Milliseconds:D3}, "
+                + $"Week {getTime.Week} ({(DayOfWeek)getTime.Week}), Status {getTime.Status}");
+
+            Controller.Pulse(1, 0, 1234);
+            var counter = new ADAM508X();
+            counter.__Init();
+            counter.SlotID = 1;
+            counter.Enable = true;
+            Controller.Process(counter);
+            Console.Write($"ADAM508X slot 1 channel 0 after 1234 pulses: Value {counter.Value}, IsOverflow {counter.IsOverflow}");
+            counter.ClrCounter = true;
+            Controller.Process(counter);
+            Console.WriteLine($"; after ClrCounter: Value {counter.Value}");
+
+            byte* mb = (byte*)Controller.GetMemPtr(typeof(SharedMemory_MB));
+            byte* usr1 = (byte*)Controller.GetMemPtr(typeof(SharedMemory_USR1));
+            mb[5] = 0x5A;
+            Console.WriteLine($"Shared memory: 0x5A written at SharedMemory_MB + 5 reads back as 0x{usr1[10005]:X2} at SharedMemory_USR1 + 10005");
         }
     }
 }

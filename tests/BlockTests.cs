@@ -1,8 +1,11 @@
 namespace Tests
 {
+    using System;
     using System.Iec61131Lib;
     using ADAM5630;
     using ADAM5630_CONV_FB;
+    using ADAM5630IO_FB;
+    using SHM_LIB;
     using Xunit;
 
     /// <summary>
@@ -37,6 +40,122 @@ namespace Tests
             pack.bit_x = new Any(new[] { true, false, false, true, false, true, true, false });
             Controller.Process(pack);
             Assert.Equal(0x69, pack.outBYTE);
+        }
+    
+        /// <summary>
+        /// AdvSetSysTime sets the clock and AdvGetSysTime reads it back, with the day of the week.
+        /// </summary>
+        [Fact]
+        public void ClockIsSetAndReadBack()
+        {
+            AdvSetSysTime setTime = SetClock(2031, 5, 17, 10);
+            Assert.True(setTime.Status);
+            AdvGetSysTime getTime = ReadClock();
+            Assert.True(getTime.Status);
+            Assert.Equal(
+                new short[] { 2031, 5, 6, 17, 21, 43 },
+                new[] { getTime.Year, getTime.Month, getTime.Week, getTime.Day, getTime.Hour, getTime.Minute });
+            Assert.InRange(getTime.Second, 10, 12);
+            getTime.Enable = false;
+            Controller.Process(getTime);
+            Assert.False(getTime.Status);
+        }
+
+        /// <summary>
+        /// An impossible time leaves the clock as it was and sets Error 87; a set already done or
+        /// failed repeats nothing until Execute falls, which clears the outputs.
+        /// </summary>
+        [Fact]
+        public void ImpossibleTimeLeavesTheClock()
+        {
+            AdvSetSysTime setTime = SetClock(2001, 1, 1, 0);
+            setTime.Month = 2;
+            setTime.Day = 30;
+            Controller.Process(setTime);
+            Assert.False(setTime.Error);
+            setTime.Execute = false;
+            Controller.Process(setTime);
+            Assert.False(setTime.Status);
+            setTime.Execute = true;
+            Controller.Process(setTime);
+            Assert.Equal((false, true, (short)87), (setTime.Status, setTime.Error, setTime.ErrorID));
+            setTime.Day = 28;
+            Controller.Process(setTime);
+            Assert.False(setTime.Status);
+            Assert.Equal((short)2001, ReadClock().Year);
+            setTime.Execute = false;
+            Controller.Process(setTime);
+            Assert.Equal((false, false, (short)0), (setTime.Status, setTime.Error, setTime.ErrorID));
+        }
+
+        /// <summary>
+        /// ADAM508X reads its own channel's count, which wraps past 4294967295 with the overflow
+        /// flag set; ClrCounter and ClrOverflow clear each on its own.
+        /// </summary>
+        [Fact]
+        public void CounterWrapsAndClears()
+        {
+            Controller.Pulse(2, 3, uint.MaxValue - 1);
+            Controller.Pulse(2, 3, 5);
+            ADAM508X counter = ReadCounter(2, 3);
+            Assert.Equal((3u, true), (counter.Value, counter.IsOverflow));
+            Assert.Equal((0u, false), (ReadCounter(2, 4).Value, ReadCounter(2, 4).IsOverflow));
+            counter.ClrCounter = true;
+            Controller.Process(counter);
+            Assert.Equal((0u, true), (counter.Value, counter.IsOverflow));
+            counter.ClrCounter = false;
+            counter.ClrOverflow = true;
+            Controller.Pulse(2, 3, 7);
+            Controller.Process(counter);
+            Assert.Equal((7u, false), (counter.Value, counter.IsOverflow));
+        }
+
+        /// <summary>
+        /// Each shared-memory area starts at its AT_M3 offset in one segment.
+        /// </summary>
+        [Fact]
+        public unsafe void SharedMemoryAreasShareOneSegment()
+        {
+            byte* mb = (byte*)Controller.GetMemPtr(typeof(SharedMemory_MB));
+            byte* usr2 = (byte*)Controller.GetMemPtr(typeof(SharedMemory_USR2));
+            mb[17000 + 9] = 0xC3;
+            Assert.Equal(0xC3, usr2[9]);
+            Assert.Equal((IntPtr)Controller.GetMemPtr(typeof(SharedMemory8K)) + 10000, (IntPtr)mb);
+        }
+
+        private static AdvSetSysTime SetClock(short year, short month, short day, short second)
+        {
+            var setTime = new AdvSetSysTime();
+            setTime.__Init();
+            setTime.Year = year;
+            setTime.Month = month;
+            setTime.Day = day;
+            setTime.Hour = 21;
+            setTime.Minute = 43;
+            setTime.Second = second;
+            setTime.Execute = true;
+            Controller.Process(setTime);
+            return setTime;
+        }
+
+        private static AdvGetSysTime ReadClock()
+        {
+            var getTime = new AdvGetSysTime();
+            getTime.__Init();
+            getTime.Enable = true;
+            Controller.Process(getTime);
+            return getTime;
+        }
+
+        private static ADAM508X ReadCounter(short slot, short chan)
+        {
+            var counter = new ADAM508X();
+            counter.__Init();
+            counter.SlotID = slot;
+            counter.ChanID = chan;
+            counter.Enable = true;
+            Controller.Process(counter);
+            return counter;
         }
     }
 }
