@@ -3,6 +3,7 @@ namespace Example
     using System;
     using System.Iec61131Lib;
     using System.Linq;
+    using System.Text;
     using ADAM5630;
     using ADAM5630_CONV_FB;
     using ADAM5630IO_FB;
@@ -65,6 +66,46 @@ namespace Example
             byte* usr1 = (byte*)Controller.GetMemPtr(typeof(SharedMemory_USR1));
             mb[5] = 0x5A;
             Console.WriteLine($"Shared memory: 0x5A written at SharedMemory_MB + 5 reads back as 0x{usr1[10005]:X2} at SharedMemory_USR1 + 10005");
+
+            var send = new AdvComSend();
+            send.__Init();
+            send.Port = 1;
+            send.Buffer = new Any(Encoding.ASCII.GetBytes("HELLO"));
+            send.Length = 5;
+            send.TermChar = new Any((byte)'\r');
+            send.UseTerm = true;
+            send.Execute = true;
+            Controller.Process(send);
+            var receive = new AdvComRecv();
+            receive.__Init();
+            receive.Port = 1;
+            byte[] received = new byte[16];
+            receive.Buffer = new Any(received);
+            receive.ExpLength = 16;
+            receive.TermChar = new Any((byte)'\r');
+            receive.UseTerm = true;
+            receive.TimeOut = 1000;
+            receive.Execute = true;
+            Controller.Process(receive);
+            Console.WriteLine($"AdvComSend \"HELLO\" + CR on COM1: Done {send.Done}; AdvComRecv up to CR: Done {receive.Done}, Length {receive.Length}, "
+                + $"bytes {BitConverter.ToString(received, 0, (int)receive.Length)}");
+
+            send.Execute = false;
+            Controller.Process(send);
+            send.UseTerm = false;
+            send.Execute = true;
+            Controller.Process(send);
+            var clear = new AdvComClrRecv();
+            clear.__Init();
+            clear.Port = 1;
+            clear.Execute = true;
+            Controller.Process(clear);
+            receive.Execute = false;
+            Controller.Process(receive);
+            receive.ExpLength = 5;
+            receive.Execute = true;
+            Controller.Process(receive);
+            Console.WriteLine($"AdvComSend \"HELLO\" on COM1, then AdvComClrRecv: Done {clear.Done}; AdvComRecv of 5 bytes: Busy {receive.Busy}, Done {receive.Done}");
         }
     }
 }

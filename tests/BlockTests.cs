@@ -2,6 +2,7 @@ namespace Tests
 {
     using System;
     using System.Iec61131Lib;
+    using System.Threading;
     using ADAM5630;
     using ADAM5630_CONV_FB;
     using ADAM5630IO_FB;
@@ -121,6 +122,113 @@ namespace Tests
             mb[17000 + 9] = 0xC3;
             Assert.Equal(0xC3, usr2[9]);
             Assert.Equal((IntPtr)Controller.GetMemPtr(typeof(SharedMemory8K)) + 10000, (IntPtr)mb);
+        }
+
+        /// <summary>
+        /// What AdvComSend sends (after a purge, the first Length bytes) AdvComRecv receives on the
+        /// same port, ExpLength bytes at a time; a send already done repeats nothing, and a Length
+        /// past the buffer sends nothing and sets Error 87.
+        /// </summary>
+        [Fact]
+        public void SendAndReceiveFixedLength()
+        {
+            Send(3, new byte[] { 9, 9 }, 2, 0, false);
+            AdvComSend send = Send(3, new byte[] { 1, 2, 3, 4, 5 }, 4, 1, false);
+            Controller.Process(send);
+            Assert.Equal((true, false), (send.Done, send.Error));
+            byte[] buffer = new byte[3];
+            AdvComRecv receive = Receive(3, buffer, 3, false, 10000);
+            Assert.Equal((true, false, 3u), (receive.Done, receive.Busy, receive.Length));
+            Assert.Equal(new byte[] { 1, 2, 3 }, buffer);
+            send = Send(3, new byte[] { 6 }, 2, 0, false);
+            Assert.Equal((false, true, (ushort)87), (send.Done, send.Error, send.ErrorID));
+            receive = Receive(3, new byte[2], 2, false, 10000);
+            Assert.Equal((true, false), (receive.Busy, receive.Done));
+        }
+
+        /// <summary>
+        /// With UseTerm, AdvComRecv ends at the TermChar that comes within ExpLength bytes, else at
+        /// ExpLength bytes.
+        /// </summary>
+        [Fact]
+        public void ReceiveUpToTheTerminator()
+        {
+            Send(4, new byte[] { 0x41, 0x42, 0x0D, 0x43, 0x44 }, 5, 0, true);
+            byte[] buffer = new byte[4];
+            AdvComRecv receive = Receive(4, buffer, 4, true, 10000);
+            Assert.Equal((true, 3u), (receive.Done, receive.Length));
+            Assert.Equal(new byte[] { 0x41, 0x42, 0x0D, 0 }, buffer);
+            buffer = new byte[4];
+            receive = Receive(4, buffer, 2, true, 10000);
+            Assert.Equal((true, 2u), (receive.Done, receive.Length));
+            Assert.Equal(new byte[] { 0x43, 0x44, 0, 0 }, buffer);
+        }
+
+        /// <summary>
+        /// AdvComClrRecv empties its port's queue, so a receive then stays Busy.
+        /// </summary>
+        [Fact]
+        public void ClearEmptiesThePort()
+        {
+            Send(5, new byte[] { 1, 2 }, 2, 0, false);
+            var clear = new AdvComClrRecv();
+            clear.__Init();
+            clear.Port = 5;
+            clear.Execute = true;
+            Controller.Process(clear);
+            Assert.True(clear.Done);
+            AdvComRecv receive = Receive(5, new byte[1], 1, false, 10000);
+            Assert.Equal((true, false), (receive.Busy, receive.Done));
+        }
+
+        /// <summary>
+        /// A receive still waiting TimeOut milliseconds after it started ends in Error 1460, which
+        /// stays until Execute falls.
+        /// </summary>
+        [Fact]
+        public void ReceiveTimesOut()
+        {
+            AdvComRecv receive = Receive(6, new byte[1], 1, false, 50);
+            Assert.True(receive.Busy);
+            Thread.Sleep(100);
+            Controller.Process(receive);
+            Assert.Equal((false, false, true, (ushort)1460), (receive.Busy, receive.Done, receive.Error, receive.ErrorID));
+            Send(6, new byte[] { 7 }, 1, 0, false);
+            Controller.Process(receive);
+            Assert.False(receive.Done);
+            receive.Execute = false;
+            Controller.Process(receive);
+            Assert.Equal((false, false, false, (ushort)0), (receive.Busy, receive.Done, receive.Error, receive.ErrorID));
+        }
+
+        private static AdvComSend Send(short port, byte[] buffer, uint length, ushort purge, bool useTerm)
+        {
+            var send = new AdvComSend();
+            send.__Init();
+            send.Port = port;
+            send.Buffer = new Any(buffer);
+            send.Length = length;
+            send.TermChar = new Any((byte)0x0D);
+            send.UseTerm = useTerm;
+            send.Purge = purge;
+            send.Execute = true;
+            Controller.Process(send);
+            return send;
+        }
+
+        private static AdvComRecv Receive(short port, byte[] buffer, uint expLength, bool useTerm, uint timeOut)
+        {
+            var receive = new AdvComRecv();
+            receive.__Init();
+            receive.Port = port;
+            receive.Buffer = new Any(buffer);
+            receive.ExpLength = expLength;
+            receive.TermChar = new Any((byte)0x0D);
+            receive.UseTerm = useTerm;
+            receive.TimeOut = timeOut;
+            receive.Execute = true;
+            Controller.Process(receive);
+            return receive;
         }
 
         private static AdvSetSysTime SetClock(short year, short month, short day, short second)

@@ -1,7 +1,7 @@
 // Stand-in of the ADAM-5630 controller: its task calls a block's own native __Process(), and this
 // class then does the part that the controller's firmware does for that block, computed from the
-// block's inputs. It also holds what the controller holds: its clock, its counter channels and
-// its M3 memory segment.
+// block's inputs. It also holds what the controller holds: its clock, its counter channels, its
+// M3 memory segment and its COM ports, each with a loopback plug.
 namespace ADAM5630
 {
     using System;
@@ -22,9 +22,18 @@ namespace ADAM5630
         /// </summary>
         public const int BadParameter = 87;
 
+        /// <summary>
+        /// The stand-in's ErrorID for a time-out.
+        /// </summary>
+        public const int TimedOut = 1460;
+
         private static readonly Dictionary<(short Slot, short Chan), Channel> channels = new Dictionary<(short Slot, short Chan), Channel>();
 
         private static readonly unsafe byte* m3Segment = (byte*)NativeMemory.AllocZeroed(127000);
+
+        private static readonly Dictionary<short, List<byte>> ports = new Dictionary<short, List<byte>>();
+
+        private static readonly Dictionary<AdvComRecv, long> receiveStarts = new Dictionary<AdvComRecv, long>();
 
         private static TimeSpan clockOffset;
 
@@ -90,7 +99,7 @@ namespace ADAM5630
                 case ADAM508X counter:
                     if (counter.Enable)
                     {
-                        Channel channel = ChannelOf(counter.SlotID, counter.ChanID);
+                        Channel channel = GetOrAdd(channels, (counter.SlotID, counter.ChanID));
                         if (counter.ClrCounter)
                         {
                             channel.Count = 0;
@@ -106,6 +115,44 @@ namespace ADAM5630
                     }
 
                     break;
+                case AdvComSend send:
+                    if (!send.Execute)
+                    {
+                        send.Busy = send.Done = send.Error = false;
+                        send.ErrorID = 0;
+                    }
+                    else if (!send.Done && !send.Error)
+                    {
+                        Send(send);
+                    }
+
+                    break;
+                case AdvComRecv receive:
+                    if (!receive.Execute)
+                    {
+                        receive.Busy = receive.Done = receive.Error = false;
+                        receive.ErrorID = 0;
+                        receiveStarts.Remove(receive);
+                    }
+                    else if (!receive.Done && !receive.Error)
+                    {
+                        Receive(receive);
+                    }
+
+                    break;
+                case AdvComClrRecv clear:
+                    if (!clear.Execute)
+                    {
+                        clear.Busy = clear.Done = clear.Error = false;
+                        clear.ErrorID = 0;
+                    }
+                    else if (!clear.Done && !clear.Error)
+                    {
+                        GetOrAdd(ports, clear.Port).Clear();
+                        clear.Done = true;
+                    }
+
+                    break;
             }
         }
 
@@ -115,7 +162,7 @@ namespace ADAM5630
         /// </summary>
         public static void Pulse(short slot, short chan, uint pulses)
         {
-            Channel channel = ChannelOf(slot, chan);
+            Channel channel = GetOrAdd(channels, (slot, chan));
             channel.Overflow |= channel.Count > uint.MaxValue - pulses;
             channel.Count = unchecked(channel.Count + pulses);
         }
@@ -144,15 +191,80 @@ namespace ADAM5630
             }
         }
 
-        private static Channel ChannelOf(short slot, short chan)
+        private static void Send(AdvComSend send)
         {
-            if (!channels.TryGetValue((slot, chan), out Channel channel))
+            List<byte> queue = GetOrAdd(ports, send.Port);
+            if (send.Purge != 0)
             {
-                channel = new Channel();
-                channels.Add((slot, chan), channel);
+                queue.Clear();
             }
 
-            return channel;
+            byte[] buffer = (byte[])send.Buffer.Value;
+            if (send.Length > buffer.Length)
+            {
+                send.Error = true;
+                send.ErrorID = BadParameter;
+                return;
+            }
+
+            queue.AddRange(buffer[..(int)send.Length]);
+            if (send.UseTerm)
+            {
+                queue.Add((byte)send.TermChar.Value);
+            }
+
+            send.Done = true;
+        }
+
+        private static void Receive(AdvComRecv receive)
+        {
+            if (!receive.Busy)
+            {
+                receive.Busy = true;
+                receiveStarts[receive] = Environment.TickCount64;
+            }
+
+            List<byte> queue = GetOrAdd(ports, receive.Port);
+            int count = queue.Count >= receive.ExpLength ? (int)receive.ExpLength : -1;
+            if (receive.UseTerm)
+            {
+                int term = queue.IndexOf((byte)receive.TermChar.Value, 0, (int)Math.Min(queue.Count, receive.ExpLength));
+                if (term >= 0)
+                {
+                    count = term + 1;
+                }
+            }
+
+            if (count >= 0)
+            {
+                queue.CopyTo(0, (byte[])receive.Buffer.Value, 0, count);
+                queue.RemoveRange(0, count);
+                receive.Length = (uint)count;
+                receive.Done = true;
+            }
+            else if (Environment.TickCount64 - receiveStarts[receive] >= receive.TimeOut)
+            {
+                receive.Error = true;
+                receive.ErrorID = TimedOut;
+            }
+
+            receive.Busy = !receive.Done && !receive.Error;
+            if (!receive.Busy)
+            {
+                receiveStarts.Remove(receive);
+            }
+        }
+
+        private static TValue GetOrAdd<TKey, TValue>(Dictionary<TKey, TValue> held, TKey key)
+            where TValue : new()
+        {
+            if (!held.TryGetValue(key, out TValue value))
+            {
+                value = new TValue();
+                held.Add(key, value);
+            }
+
+            return value;
         }
 
         private sealed class Channel
