@@ -153,15 +153,15 @@ namespace Tests
         [Fact]
         public void ReceiveUpToTheTerminator()
         {
-            Send(4, new byte[] { 0x41, 0x42, 0x0D, 0x43, 0x44 }, 5, 0, true);
+            Send(4, new byte[] { 0x41, 0x42, 0x43, 0x44 }, 4, 0, true);
             byte[] buffer = new byte[4];
-            AdvComRecv receive = Receive(4, buffer, 4, true, 10000);
-            Assert.Equal((true, 3u), (receive.Done, receive.Length));
-            Assert.Equal(new byte[] { 0x41, 0x42, 0x0D, 0 }, buffer);
-            buffer = new byte[4];
-            receive = Receive(4, buffer, 2, true, 10000);
+            AdvComRecv receive = Receive(4, buffer, 2, true, 10000);
             Assert.Equal((true, 2u), (receive.Done, receive.Length));
-            Assert.Equal(new byte[] { 0x43, 0x44, 0, 0 }, buffer);
+            Assert.Equal(new byte[] { 0x41, 0x42, 0, 0 }, buffer);
+            buffer = new byte[4];
+            receive = Receive(4, buffer, 4, true, 10000);
+            Assert.Equal((true, 3u), (receive.Done, receive.Length));
+            Assert.Equal(new byte[] { 0x43, 0x44, 0x0D, 0 }, buffer);
         }
 
         /// <summary>

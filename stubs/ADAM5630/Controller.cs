@@ -20,12 +20,12 @@ namespace ADAM5630
         /// <summary>
         /// The stand-in's ErrorID for a bad parameter.
         /// </summary>
-        public const int BadParameter = 87;
+        private const int BadParameter = 87;
 
         /// <summary>
         /// The stand-in's ErrorID for a time-out.
         /// </summary>
-        public const int TimedOut = 1460;
+        private const int TimedOut = 1460;
 
         private static readonly Dictionary<(short Slot, short Chan), Channel> channels = new Dictionary<(short Slot, short Chan), Channel>();
 
