@@ -8,6 +8,7 @@ namespace ADAM5630
     using System.Collections.Generic;
     using System.Iec61131Lib;
     using System.Reflection;
+    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using ADAM5630_CONV_FB;
     using ADAM5630IO_FB;
@@ -33,7 +34,7 @@ namespace ADAM5630
 
         private static readonly Dictionary<short, List<byte>> ports = new Dictionary<short, List<byte>>();
 
-        private static readonly Dictionary<AdvComRecv, long> receiveStarts = new Dictionary<AdvComRecv, long>();
+        private static readonly ConditionalWeakTable<AdvComRecv, StrongBox<long>> receiveStarts = new ConditionalWeakTable<AdvComRecv, StrongBox<long>>();
 
         private static TimeSpan clockOffset;
 
@@ -116,37 +117,21 @@ namespace ADAM5630
 
                     break;
                 case AdvComSend send:
-                    if (!send.Execute)
-                    {
-                        send.Busy = send.Done = send.Error = false;
-                        send.ErrorID = 0;
-                    }
-                    else if (!send.Done && !send.Error)
+                    if (Runs(send.Execute, ref send.Busy, ref send.Done, ref send.Error, ref send.ErrorID))
                     {
                         Send(send);
                     }
 
                     break;
                 case AdvComRecv receive:
-                    if (!receive.Execute)
-                    {
-                        receive.Busy = receive.Done = receive.Error = false;
-                        receive.ErrorID = 0;
-                        receiveStarts.Remove(receive);
-                    }
-                    else if (!receive.Done && !receive.Error)
+                    if (Runs(receive.Execute, ref receive.Busy, ref receive.Done, ref receive.Error, ref receive.ErrorID))
                     {
                         Receive(receive);
                     }
 
                     break;
                 case AdvComClrRecv clear:
-                    if (!clear.Execute)
-                    {
-                        clear.Busy = clear.Done = clear.Error = false;
-                        clear.ErrorID = 0;
-                    }
-                    else if (!clear.Done && !clear.Error)
+                    if (Runs(clear.Execute, ref clear.Busy, ref clear.Done, ref clear.Error, ref clear.ErrorID))
                     {
                         GetOrAdd(ports, clear.Port).Clear();
                         clear.Done = true;
@@ -191,6 +176,17 @@ namespace ADAM5630
             }
         }
 
+        private static bool Runs(bool execute, ref bool busy, ref bool done, ref bool error, ref ushort errorID)
+        {
+            if (!execute)
+            {
+                busy = done = error = false;
+                errorID = 0;
+            }
+
+            return execute && !done && !error;
+        }
+
         private static void Send(AdvComSend send)
         {
             List<byte> queue = GetOrAdd(ports, send.Port);
@@ -218,10 +214,11 @@ namespace ADAM5630
 
         private static void Receive(AdvComRecv receive)
         {
+            StrongBox<long> start = receiveStarts.GetOrCreateValue(receive);
             if (!receive.Busy)
             {
                 receive.Busy = true;
-                receiveStarts[receive] = Environment.TickCount64;
+                start.Value = Environment.TickCount64;
             }
 
             List<byte> queue = GetOrAdd(ports, receive.Port);
@@ -242,17 +239,13 @@ namespace ADAM5630
                 receive.Length = (uint)count;
                 receive.Done = true;
             }
-            else if (Environment.TickCount64 - receiveStarts[receive] >= receive.TimeOut)
+            else if (Environment.TickCount64 - start.Value >= receive.TimeOut)
             {
                 receive.Error = true;
                 receive.ErrorID = TimedOut;
             }
 
             receive.Busy = !receive.Done && !receive.Error;
-            if (!receive.Busy)
-            {
-                receiveStarts.Remove(receive);
-            }
         }
 
         private static TValue GetOrAdd<TKey, TValue>(Dictionary<TKey, TValue> held, TKey key)
