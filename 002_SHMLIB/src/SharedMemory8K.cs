@@ -1,4 +1,3 @@
-using System.Security.Cryptography;
 using Eclr;
 using System.Iec61131Lib;
 
